@@ -85,18 +85,18 @@ public class XenoEyeIrisFocus : MonoBehaviour
 			
 			//offset Right Eye X based on target position
 			if(!InvertHorizontal)
-			uvAnimationRateR.x = Mathf.Lerp (uvAnimationRateR.x, MM.transform.localPosition.x - EyeLevel.localPosition.x, Time.deltaTime * SpeedOfLooking);
+			uvAnimationRateR.x = Mathf.Lerp (uvAnimationRateR.x, MM.transform.localPosition.x, Time.deltaTime * SpeedOfLooking);
 			
 			else
-			uvAnimationRateR.x = Mathf.Lerp (uvAnimationRateR.x, EyeLevel.localPosition.x - MM.transform.localPosition.x, Time.deltaTime * SpeedOfLooking);
+			uvAnimationRateR.x = Mathf.Lerp (uvAnimationRateR.x, -MM.transform.localPosition.x, Time.deltaTime * SpeedOfLooking);
 			
 			
 			
 			//offset Right Eye Y based on target position
 			if(!InvertVertical)
-			uvAnimationRateR.y = Mathf.Lerp (uvAnimationRateR.y, EyeLevel.localPosition.y -  MM.transform.localPosition.y, Time.deltaTime * SpeedOfLooking);
+			uvAnimationRateR.y = Mathf.Lerp (uvAnimationRateR.y, -MM.transform.localPosition.y, Time.deltaTime * SpeedOfLooking);
 			else
-			uvAnimationRateR.y = Mathf.Lerp (uvAnimationRateR.y, MM.transform.localPosition.y - EyeLevel.localPosition.y, Time.deltaTime * SpeedOfLooking);
+			uvAnimationRateR.y = Mathf.Lerp (uvAnimationRateR.y, MM.transform.localPosition.y, Time.deltaTime * SpeedOfLooking);
 			
 			
 			
@@ -121,19 +121,19 @@ public class XenoEyeIrisFocus : MonoBehaviour
 			
 			//offset Left Eye X based on target position
 			if(!InvertHorizontal)
-			uvAnimationRateL.x = Mathf.Lerp (uvAnimationRateL.x,  MM.transform.localPosition.x - EyeLevel.localPosition.x, Time.deltaTime * SpeedOfLooking);
+			uvAnimationRateL.x = Mathf.Lerp (uvAnimationRateL.x,  MM.transform.localPosition.x, Time.deltaTime * SpeedOfLooking);
 			
 			else
-			uvAnimationRateL.x = Mathf.Lerp (uvAnimationRateL.x, EyeLevel.localPosition.x - MM.transform.localPosition.x, Time.deltaTime * SpeedOfLooking);
+			uvAnimationRateL.x = Mathf.Lerp (uvAnimationRateL.x, -MM.transform.localPosition.x, Time.deltaTime * SpeedOfLooking);
 			
 
 		
 			//offset Left Eye Y based on target position
 			if(!InvertVertical)
-			uvAnimationRateL.y = Mathf.Lerp (uvAnimationRateL.y, EyeLevel.localPosition.y - MM.transform.localPosition.y, Time.deltaTime * SpeedOfLooking);
+			uvAnimationRateL.y = Mathf.Lerp (uvAnimationRateL.y, -MM.transform.localPosition.y, Time.deltaTime * SpeedOfLooking);
 			
 			else
-			uvAnimationRateL.y = Mathf.Lerp (uvAnimationRateL.y, MM.transform.localPosition.y - EyeLevel.localPosition.y, Time.deltaTime * SpeedOfLooking);
+			uvAnimationRateL.y = Mathf.Lerp (uvAnimationRateL.y, MM.transform.localPosition.y, Time.deltaTime * SpeedOfLooking);
 		
 			
 

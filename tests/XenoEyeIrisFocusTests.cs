@@ -4,7 +4,7 @@ using Xunit;
 
 public class XenoEyeIrisFocusTests
 {
-	//the scene a user builds: head with two iris materials, eye level at the head's pivot, target in world space
+	//the scene a user builds: head with two iris materials, eye level off the head's pivot, target in world space
 	static XenoEyeIrisFocus Scene(Vector3 target, Vector3 headPosition, Quaternion headRotation)
 	{
 		GameObject head = new GameObject("Head");
@@ -15,7 +15,7 @@ public class XenoEyeIrisFocusTests
 		focus.HeadModel.materials = new[] { new Material(), new Material() };
 		focus.EyeLevel = new GameObject("EyeLevel").transform;
 		focus.EyeLevel.parent = head.transform;
-		focus.EyeLevel.localPosition = new Vector3(0, 0, 0);
+		focus.EyeLevel.localPosition = new Vector3(0.01f, 0.1f, 0.08f);
 		focus.Target = new GameObject("Target").transform;
 		focus.Target.position = target;
 		focus.EyeSetting = new Eyes { IrisLeftIndex = 0, IrisRightIndex = 1 };
@@ -38,7 +38,7 @@ public class XenoEyeIrisFocusTests
 	public void FollowsTheTargetAsSeenFromTheEyeLevel()
 	{
 		//head at (0, 1.6, 0) turned 90 degrees about Y: the target is at (0.04, -0.1, 0.5) from the eye level
-		Vector3 target = new Vector3(0.5f, 1.5f, -0.04f), head = new Vector3(0, 1.6f, 0);
+		Vector3 target = new Vector3(0.58f, 1.6f, -0.05f), head = new Vector3(0, 1.6f, 0);
 		Quaternion turned = new Quaternion(0, MathF.Sqrt(0.5f), 0, MathF.Sqrt(0.5f));
 		Assert.Equal((0.04f, 0.1f, 0.04f, 0.1f), Update(Scene(target, head, turned), 1));
 
@@ -57,7 +57,7 @@ public class XenoEyeIrisFocusTests
 	[Fact]
 	public void InvertFlipsHorizontalAndVertical()
 	{
-		XenoEyeIrisFocus focus = Scene(new Vector3(0.04f, -0.1f, 2));
+		XenoEyeIrisFocus focus = Scene(new Vector3(0.05f, 0, 2));
 		focus.InvertHorizontal = true;
 		focus.InvertVertical = true;
 		Assert.Equal((-0.04f, -0.1f, -0.04f, -0.1f), Update(focus, 1));
@@ -66,7 +66,7 @@ public class XenoEyeIrisFocusTests
 	[Fact]
 	public void RecentresWhenTheTargetIsLost()
 	{
-		XenoEyeIrisFocus focus = Scene(new Vector3(0.04f, -0.1f, 2));
+		XenoEyeIrisFocus focus = Scene(new Vector3(0.05f, 0, 2));
 		Update(focus, 1);
 		focus.Target = null;
 		Assert.Equal((0.02f, 0.05f, 0.02f, 0.05f), Update(focus, 0.5f));
