@@ -46,7 +46,7 @@ public class XenoEyeIrisFocus : MonoBehaviour
 	/// <summary>
 	/// Child of EyeLevel, so its localPosition gives the target in eye-level space.
 	/// </summary>
-	private GameObject	MM;								//Dummy Target
+	private GameObject	dummyTarget;								//Dummy Target
 	
 	/// <summary>
 	/// EyeLevel must be assigned before Start, or setting the parent and rotation throws.
@@ -54,11 +54,11 @@ public class XenoEyeIrisFocus : MonoBehaviour
 	void Start () 
 	{
 		//To make it looks more natural, create a duplicate of target that sit on top of eye level
-		MM = new GameObject("DummyTarget");
-		MM.transform.parent = EyeLevel;
+		dummyTarget = new GameObject("DummyTarget");
+		dummyTarget.transform.parent = EyeLevel;
 		// Copies EyeLevel's own local rotation onto a child, so the dummy ends up with that
 		// rotation applied twice relative to EyeLevel's parent.
-		MM.transform.localRotation = EyeLevel.localRotation; 
+		dummyTarget.transform.localRotation = EyeLevel.localRotation; 
 	}
 	
 
@@ -74,7 +74,7 @@ public class XenoEyeIrisFocus : MonoBehaviour
 			
 			
 			//if there is target ... move the dummy target to the target position
-			MM.transform.position = Target.position;
+			dummyTarget.transform.position = Target.position;
 			
 			
 			
@@ -85,18 +85,18 @@ public class XenoEyeIrisFocus : MonoBehaviour
 			
 			//offset Right Eye X based on target position
 			if(!InvertHorizontal)
-			uvAnimationRateR.x = Mathf.Lerp (uvAnimationRateR.x, MM.transform.localPosition.x, Time.deltaTime * SpeedOfLooking);
+			uvAnimationRateR.x = Mathf.Lerp (uvAnimationRateR.x, dummyTarget.transform.localPosition.x, Time.deltaTime * SpeedOfLooking);
 			
 			else
-			uvAnimationRateR.x = Mathf.Lerp (uvAnimationRateR.x, -MM.transform.localPosition.x, Time.deltaTime * SpeedOfLooking);
+			uvAnimationRateR.x = Mathf.Lerp (uvAnimationRateR.x, -dummyTarget.transform.localPosition.x, Time.deltaTime * SpeedOfLooking);
 			
 			
 			
 			//offset Right Eye Y based on target position
 			if(!InvertVertical)
-			uvAnimationRateR.y = Mathf.Lerp (uvAnimationRateR.y, -MM.transform.localPosition.y, Time.deltaTime * SpeedOfLooking);
+			uvAnimationRateR.y = Mathf.Lerp (uvAnimationRateR.y, -dummyTarget.transform.localPosition.y, Time.deltaTime * SpeedOfLooking);
 			else
-			uvAnimationRateR.y = Mathf.Lerp (uvAnimationRateR.y, MM.transform.localPosition.y, Time.deltaTime * SpeedOfLooking);
+			uvAnimationRateR.y = Mathf.Lerp (uvAnimationRateR.y, dummyTarget.transform.localPosition.y, Time.deltaTime * SpeedOfLooking);
 			
 			
 			
@@ -121,19 +121,19 @@ public class XenoEyeIrisFocus : MonoBehaviour
 			
 			//offset Left Eye X based on target position
 			if(!InvertHorizontal)
-			uvAnimationRateL.x = Mathf.Lerp (uvAnimationRateL.x,  MM.transform.localPosition.x, Time.deltaTime * SpeedOfLooking);
+			uvAnimationRateL.x = Mathf.Lerp (uvAnimationRateL.x,  dummyTarget.transform.localPosition.x, Time.deltaTime * SpeedOfLooking);
 			
 			else
-			uvAnimationRateL.x = Mathf.Lerp (uvAnimationRateL.x, -MM.transform.localPosition.x, Time.deltaTime * SpeedOfLooking);
+			uvAnimationRateL.x = Mathf.Lerp (uvAnimationRateL.x, -dummyTarget.transform.localPosition.x, Time.deltaTime * SpeedOfLooking);
 			
 
 		
 			//offset Left Eye Y based on target position
 			if(!InvertVertical)
-			uvAnimationRateL.y = Mathf.Lerp (uvAnimationRateL.y, -MM.transform.localPosition.y, Time.deltaTime * SpeedOfLooking);
+			uvAnimationRateL.y = Mathf.Lerp (uvAnimationRateL.y, -dummyTarget.transform.localPosition.y, Time.deltaTime * SpeedOfLooking);
 			
 			else
-			uvAnimationRateL.y = Mathf.Lerp (uvAnimationRateL.y, MM.transform.localPosition.y, Time.deltaTime * SpeedOfLooking);
+			uvAnimationRateL.y = Mathf.Lerp (uvAnimationRateL.y, dummyTarget.transform.localPosition.y, Time.deltaTime * SpeedOfLooking);
 		
 			
 
