@@ -37,8 +37,8 @@ public class XenoEyeIrisFocus : MonoBehaviour
 	public float SpeedOfLooking = 1f;		//speed of moving of uvOffset eye
 	
 	
-	private Vector2 uvAnimationRateR = new Vector2 (0, 0);	//right eye offest
-	private Vector2 uvAnimationRateL = new Vector2 (0, 0);	//left eye offest
+	private Vector2 uvAnimationRateR = Vector2.zero;	//right eye offest
+	private Vector2 uvAnimationRateL = Vector2.zero;	//left eye offest
 	private string textureName = "_MainTex";				//texture name
 	
 	
